@@ -81,7 +81,6 @@ namespace Eco.Gameplay.Items
 
     public class Recipe
     {
-        public LocString DisplayName { get; private set; }
         public CraftingElement[] Products { get; set; }
         public CraftingElement[] Ingredients { get; set; }
         public float CraftMinutes { get; set; }
@@ -94,10 +93,7 @@ namespace Eco.Gameplay.Items
             return minutes;
         }
 
-        protected void Initialize(LocString displayName, Type recipeType)
-        {
-            this.DisplayName = displayName;
-        }
+        protected void Initialize(LocString displayName, Type recipeType) { }
     }
 }
 

@@ -48,7 +48,6 @@ namespace Eco.Shared.Math
         }
 
         public float X { get { return this.x; } }
-        public float Y { get { return this.y; } }
         public float Z { get { return this.z; } }
 
         public static float Distance(Vector3 a, Vector3 b)
