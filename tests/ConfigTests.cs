@@ -9,8 +9,8 @@ namespace SyriTix.Tests
         [Fact]
         public void SettingsFileSetsTheRangesAndANonIntegerFallsBackToTheDefault()
         {
-            // The tests' Mods/SyriTix/config.cfg sets the barrier's range to 6 and the lamps' to
-            // "ten", where the code's defaults are 10.
+            // The tests' Mods/SyriTix/config.cfg sets the barrier's range to 20 and then to 6, and
+            // the lamps' to "ten", where the code's defaults are 10.
             UserManager.OnlineUsers.Clear();
             var player = Host.Join("player", 6);
             var barrier = Host.Place("barrier", player.User);

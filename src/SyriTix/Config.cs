@@ -31,9 +31,8 @@ namespace SyriTix
                     // The split is at the first '=', so "k=a=b" gives the value "a=b".
                     var name = line.Substring(0, line.IndexOf('='));
                     var val = line.Substring(line.IndexOf('=') + 1);
-                    // Add throws on a duplicate key, which fails the static constructor and every
-                    // later use of Config.
-                    configMap.Add(name, val);
+                    // A key listed twice keeps its last value.
+                    configMap[name] = val;
                 }
             }
         }
