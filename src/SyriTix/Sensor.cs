@@ -63,7 +63,7 @@ namespace SyriTix
                             return true;
                         case Mode.AUTHORIZED:
                             // Authorization needs full access; lesser access does not count.
-                            if ((bool)AuthManager.IsAuthorized(obj, user, AccessType.FullAccess))
+                            if (AuthManager.IsAuthorized(obj, user, AccessType.FullAccess))
                             {
                                 return true;
                             }

@@ -18,7 +18,7 @@ namespace SyriTix
         public static bool pay(WorldObject obj, Player player)
         {
             var currency = obj.GetComponent<CreditComponent>().Currency;
-            var bankAcc = (BankAccount)obj.GetComponent<CreditComponent>().BankAccount;
+            var bankAcc = obj.GetComponent<CreditComponent>().BankAccount;
             var stringTarif = obj.GetComponent<CustomTextComponent>().Text;
             var objectName = obj.Name;
 
