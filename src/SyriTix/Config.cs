@@ -19,8 +19,7 @@ namespace SyriTix
 
             if (File.Exists(configPath))
             {
-                var configLines = new List<string>(File.ReadAllLines(configPath));
-                foreach (var line in configLines)
+                foreach (var line in File.ReadAllLines(configPath))
                 {
                     // Lines without '=' are skipped; keys and values are not trimmed, so "A = 5"
                     // stores the key "A ".

@@ -20,13 +20,12 @@ namespace SyriTix
             var currency = obj.GetComponent<CreditComponent>().Currency;
             var bankAcc = obj.GetComponent<CreditComponent>().BankAccount;
             var stringTarif = obj.GetComponent<CustomTextComponent>().Text;
-            var objectName = obj.Name;
 
             // An empty or non-numeric tariff leaves tarif at 0, so the transfer is attempted for
             // zero.
             float.TryParse(stringTarif, out var tarif);
             var paid = Transfers.Transfer(player.User.BankAccount, bankAcc, currency, tarif, player.User, obj.OwnerUser,
-                Localizer.DoStr("Parking '" + objectName + "'"));
+                Localizer.DoStr("Parking '" + obj.Name + "'"));
 
             if (paid)
             {
